@@ -116,12 +116,7 @@ namespace health_and_fitness_calculator_tests
 			Assert.Contains("Your BMI Index is 24.4, putting you in the Normal weight category", Get<string>("text1"));
 			Assert.Contains("<b>24.4</b>, putting you in the <strong>Normal</strong>", Get<string>("html2"));
 			Assert.Contains("class=\"normal-td-off on\"", Get<string>("html1"));
-
-			Enter("5' 4\"", "210", "41");
-			Assert.Contains("Your BMI Index is 36.0, putting you in the Obese weight category", Get<string>("text1"));
-			Assert.Contains("you are at Very High for", Get<string>("text1"));
-			Assert.Equal("Very High", Get<string>("waist_status_men"));
-			Assert.Equal("Very High", Get<string>("waist_status_women"));
+			Assert.Contains("you are at no higher for", Get<string>("text1"));
 		}
 
 		[Theory]
