@@ -98,7 +98,7 @@ namespace health_and_fitness_calculator_tests
 		}
 
 		[Fact]
-		public void OnlyDigitsPointAndBackspaceGetIntoTheNumberBoxes()
+		public void OnlyDigitsOnePointAndBackspaceGetIntoTheNumberBoxes()
 		{
 			MethodInfo keyPress = typeof(Form1).GetMethod("number_KeyPress", BindingFlags.NonPublic | BindingFlags.Instance);
 			foreach (char ch in "a 0/9:.\b")
@@ -107,6 +107,10 @@ namespace health_and_fitness_calculator_tests
 				keyPress.Invoke(form, new object[] { Get<TextBox>("weight"), e });
 				Assert.Equal(!char.IsDigit(ch) && ch != '.' && ch != '\b', e.Handled);
 			}
+			Get<TextBox>("waist_value").Text = ".";
+			KeyPressEventArgs second = new KeyPressEventArgs('.');
+			keyPress.Invoke(form, new object[] { Get<TextBox>("waist_value"), second });
+			Assert.True(second.Handled);
 		}
 
 		[Fact]

@@ -484,8 +484,9 @@ namespace health_and_fitness_calculator
 		// Handle number buttons.
 		private void number_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			// Flag source of event as handled if character is not a digit.
-			if (!CheckForNumeric(e.KeyChar)) 
+			// Flag source of event as handled if character is not a digit, or is a second decimal point.
+			TextBox box = (TextBox)sender;
+			if (!CheckForNumeric(e.KeyChar) || (e.KeyChar == '.' && box.Text.Remove(box.SelectionStart, box.SelectionLength).IndexOf('.') >= 0)) 
 			{
 				e.Handled = true;
 			}
