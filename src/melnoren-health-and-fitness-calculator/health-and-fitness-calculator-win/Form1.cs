@@ -547,12 +547,12 @@ namespace health_and_fitness_calculator
 				string height = heights[this.height.Text].ToString();	// in inches
 				int height_int = int.Parse(height);
 
-				decimal bmi_index = weight * (new decimal(703)) / (new decimal(height_int * height_int)) / (new decimal(1));
+				decimal bmi_index = weight * 703 / (height_int * height_int);
 				bmi_index = decimal.Round(bmi_index,1);
 
 
 				// Under-weight weight/height [23]
-				if (bmi_index < (new decimal(185, 0, 0, false, 1))) {
+				if (bmi_index < 18.5m) {
 					bmi_status = "Underweight";
 					under_on = "on";
 					normal_on = "";
@@ -562,7 +562,7 @@ namespace health_and_fitness_calculator
 					waist_status_women = "no higher";
 				}
 				// Health weight/height [24]
-				else if ((bmi_index >= (new decimal(185, 0, 0, false, 1))) && (bmi_index < (new decimal(25)))) {
+				else if ((bmi_index >= 18.5m) && (bmi_index < 25)) {
 					bmi_status = "Normal";
 					under_on = "";
 					normal_on = "on";
@@ -572,27 +572,27 @@ namespace health_and_fitness_calculator
 					waist_status_women = "no higher";
 				}
 				// Over weight weight/height [25]
-				else if ((bmi_index >= (new decimal(25))) && (bmi_index < (new decimal(30)))) {
+				else if ((bmi_index >= 25) && (bmi_index < 30)) {
 					bmi_status = "Overweight";
 					under_on = "";
 					normal_on = "";
 					over_on = "on";
 					obese_on = "";
 					
-					if (waist < (new decimal(40))) {
+					if (waist < 40) {
 						waist_status_men = "Increased";
 					} else {
 						waist_status_men = "High";
 					}
 
-					if (waist < (new decimal(35))) {
+					if (waist < 35) {
 						waist_status_women = "Increased";
 					} else {
 						waist_status_women = "High";
 					}
 				}
 				// Obese weight/height
-				else if (bmi_index >= (new decimal(30))) 
+				else if (bmi_index >= 30) 
 				{
 					bmi_status = "Obese";
 					under_on = "";
@@ -601,40 +601,40 @@ namespace health_and_fitness_calculator
 					obese_on = "on";
 
 					// Obese weight/height [30s]
-					if (bmi_index >= (new decimal(30)) && bmi_index < (new decimal(35))) {
-						if (waist < (new decimal(40))) {
+					if (bmi_index >= 30 && bmi_index < 35) {
+						if (waist < 40) {
 							waist_status_men = "High";
 						} else {
 							waist_status_men = "Very High";
 						}
 
-						if (waist < (new decimal(35))) {
+						if (waist < 35) {
 							waist_status_women = "High";
 						} else {
 							waist_status_women = "Very High";
 						}
 					// Obese weight/height [30s]
-					} else if (bmi_index >= (new decimal(35)) && (bmi_index < (new decimal(40)))) {
-						if (waist < (new decimal(40))) {
+					} else if (bmi_index >= 35 && (bmi_index < 40)) {
+						if (waist < 40) {
 							waist_status_men = "Very high";
 						} else {
 							waist_status_men = "Very High";
 						}
 
-						if (waist < (new decimal(35))) {
+						if (waist < 35) {
 							waist_status_women = "Very high";
 						} else {
 							waist_status_women = "Very High";
 						}
 					// Extremely obese weight/height [40s]
-					} else if (bmi_index >= (new decimal(40))) {
-						if (waist < (new decimal(40))) {
+					} else if (bmi_index >= 40) {
+						if (waist < 40) {
 							waist_status_men = "Extremely High";
 						} else {
 							waist_status_men = "Extremely High";
 						}
 
-						if (waist < (new decimal(35))) {
+						if (waist < 35) {
 							waist_status_women = "Extremely High";
 						} else {
 							waist_status_women = "Extremely High";
